@@ -5,7 +5,7 @@ namespace BelveNex.Plugins.Core
     /// </summary>
     public enum CaseType
     {
-        Default=0,
+        Else=0,
         Constant = 1
     }
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BelveNex.Plugins.Core.Activities.Array;
-using BelveNex.Plugins.Core.Activities.DateTime;
-using BelveNex.Plugins.Core.Activities.Variable;
 using BelveNex.Plugins.Core.Binders;
 using VariableRes = BelveNex.Resources.Plugins.Variable;
 using CoreRes = BelveNex.Resources.Plugins.Core;

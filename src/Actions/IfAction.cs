@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using BelveNex.Common.ComponentModel.AttributeRouting;
 using BelveNex.Plugins.Core.Activities.If;
 using BelveNex.Plugins.File.Activities.File;
 using BelveNex.Plugins.ActiveDirectory.Activities.ActiveDirectory;

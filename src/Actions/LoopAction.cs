@@ -1,5 +1,4 @@
 using System;
-using BelveNex.Common.ComponentModel.AttributeRouting;
 using BelveNex.Plugins.Core.Activities.Loop;
 using BelveNex.Plugins.File.Activities.File;
 using BelveNex.Plugins.SystemPlugin.Activities.Registry;

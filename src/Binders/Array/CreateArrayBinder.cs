@@ -1,4 +1,3 @@
-using BelveNex.Plugins.Core.Validation;
 using System;
 using System.Text;
 

@@ -1,5 +1,4 @@
 using BelveNex.Plugins.Core.Data;
-using BelveNex.Plugins.Core.Validation;
 using System;
 using System.Collections.ObjectModel;
 using System.Text;

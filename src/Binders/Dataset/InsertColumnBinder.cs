@@ -1,4 +1,3 @@
-using BelveNex.Plugins.Core.Validation;
 using System.Text;
 
 namespace BelveNex.Plugins.Core.Binders.Dataset

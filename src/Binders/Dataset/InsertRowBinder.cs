@@ -1,5 +1,4 @@
 using BelveNex.Plugins.Core.Data;
-using BelveNex.Plugins.Core.Validation;
 using System.Collections.ObjectModel;
 
 namespace BelveNex.Plugins.Core.Binders.Dataset
