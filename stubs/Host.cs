@@ -75,8 +75,7 @@ namespace BelveNex.Plugins.Hosting
             var attribute = result.Activity.Attribute;
             var binder = (GenericBinder)Activator.CreateInstance(attribute.BinderType ?? typeof(GenericBinder));
             var context = new StepContext(TaskGuid, action.Info.CryptPassphrase);
-            var parameters = new AmlParam(element, attribute.UseCDATA ? attribute.DefaultAttribute : null);
-            binder.Load(parameters, context);
+            binder.Load(new AmlParam(element, attribute.UseCDATA ? attribute.DefaultAttribute : null), context);
             result.Binder = binder;
 
             var args = new DescribeStepArgs { Binder = binder };
@@ -84,11 +83,10 @@ namespace BelveNex.Plugins.Hosting
             result.Summary = args.Builder.ToString();
             result.Runtime = ReadRuntime(binder);
 
-            binder.Save(parameters, context);
-            element.Name = action.Tag.ToUpperInvariant();
-            Attribute(element, "ACTIVITY")?.Remove();
-            element.ReplaceAttributes(new object[] { new XAttribute("ACTIVITY", result.Activity.Id) }.Concat(element.Attributes().ToList()));
-            result.Saved = parameters.ToString();
+            var saved = new AmlParam(new XElement(action.Tag.ToUpperInvariant(), new XAttribute("ACTIVITY", result.Activity.Id)),
+                attribute.UseCDATA ? attribute.DefaultAttribute : null);
+            binder.Save(saved, context);
+            result.Saved = saved.ToString();
         }
 
         /// <summary>ACTIVITY, else the old tag's activity, else the one an old selector attribute names, else the action's default.</summary>
