@@ -4,6 +4,7 @@ using System.Collections;
 using System.Globalization;
 using System.Reflection;
 using System.Xml.Linq;
+using BelveNex.Exceptions;
 using BelveNex.Utilities.UI.Attributes;
 
 namespace BelveNex.Plugins
@@ -52,22 +53,24 @@ namespace BelveNex.Plugins
             }
         }
 
-        public T GetEnum<T>(string key, bool ignoreCase) where T : struct, Enum => GetEnum(key, default(T), ignoreCase);
+        public T GetEnum<T>(string key, bool required) where T : struct, Enum => GetEnum(key, default(T), required);
 
-        public T GetEnum<T>(string key, T defaultValue) where T : struct, Enum => GetEnum(key, defaultValue, true);
+        public T GetEnum<T>(string key, T defaultValue) where T : struct, Enum => GetEnum(key, defaultValue, false);
 
-        /// <summary>Reads the member's EnumMarkup Parameter word, else its name or number; a missing or unknown value gives the default.</summary>
-        public T GetEnum<T>(string key, T defaultValue, bool ignoreCase) where T : struct, Enum
+        /// <summary>
+        /// Reads the member's EnumMarkup Parameter word, else its name or number, whatever their case; an unknown
+        /// value gives the default, and so does a missing one unless the parameter is required.
+        /// </summary>
+        public T GetEnum<T>(string key, T defaultValue, bool required) where T : struct, Enum
         {
             string text = GetString(key)?.Trim();
-            if (text == null) return defaultValue;
-            var comparison = ignoreCase ? StringComparison.OrdinalIgnoreCase : StringComparison.Ordinal;
+            if (text == null) return required ? throw new MissingRequiredParameterException(key) : defaultValue;
             foreach (var field in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static))
             {
-                if (string.Equals(field.GetCustomAttribute<EnumMarkupAttribute>()?.Parameter, text, comparison))
+                if (string.Equals(field.GetCustomAttribute<EnumMarkupAttribute>()?.Parameter, text, StringComparison.OrdinalIgnoreCase))
                     return (T)field.GetValue(null);
             }
-            return Enum.TryParse(text, ignoreCase, out T value) ? value : defaultValue;
+            return Enum.TryParse(text, true, out T value) ? value : defaultValue;
         }
 
         /// <summary>Writes the value as given; null removes the parameter.</summary>

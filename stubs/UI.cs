@@ -53,7 +53,7 @@ namespace BelveNex.Utilities.UI.Binding
 
         public static DateTime GetDateOnly(this DateTime value) => value.Date;
 
-        /// <summary>Splits on the separator; a doubled separator is one literal separator, and nothing inside %…% splits.</summary>
+        /// <summary>Splits on the separator, but not inside %…%; a doubled separator is one literal separator anywhere.</summary>
         public static string[] SplitWithExpressions(this string text, char separator)
         {
             var parts = new List<string>();
@@ -63,15 +63,12 @@ namespace BelveNex.Utilities.UI.Binding
             {
                 char c = text[i];
                 if (c == '%') inExpression = !inExpression;
+                else if (c == separator && i + 1 < text.Length && text[i + 1] == separator) i++;
                 else if (c == separator && !inExpression)
                 {
-                    if (i + 1 < text.Length && text[i + 1] == separator) i++;
-                    else
-                    {
-                        parts.Add(current.ToString());
-                        current.Clear();
-                        continue;
-                    }
+                    parts.Add(current.ToString());
+                    current.Clear();
+                    continue;
                 }
                 current.Append(c);
             }

@@ -19,9 +19,7 @@ namespace BelveNex.Plugins.Core.Activities.If
         public override void DeclareExceptions(IList<BelveNexException> exceptions)
         {
             base.DeclareExceptions(exceptions);
-            exceptions.Add(new ActivityException(PixelError.ConversionError, R.ErrorPixelConversion));
-            exceptions.Add(new ActivityException(PixelError.CannotGetCoord, R.ErrorCannotGetCoord));
-            exceptions.Add(new ActivityException(PixelError.CannotGetPixel, R.ErrorCannotGetPixel));
+            WaitPixelActivity.DeclarePixelErrors(exceptions);
         }
 
         public override void DescribeStep(DescribeStepArgs args)

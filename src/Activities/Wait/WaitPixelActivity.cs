@@ -18,9 +18,7 @@ namespace BelveNex.Plugins.Core.Activities.Wait
         public override void DeclareExceptions(IList<BelveNexException> exceptions)
         {
             base.DeclareExceptions(exceptions);
-            exceptions.Add(new ActivityException(PixelError.ConversionError, R.ErrorPixelConversion));
-            exceptions.Add(new ActivityException(PixelError.CannotGetCoord, R.ErrorCannotGetCoord));
-            exceptions.Add(new ActivityException(PixelError.CannotGetPixel, R.ErrorCannotGetPixel));
+            DeclarePixelErrors(exceptions);
         }
 
         public override void DescribeStep(DescribeStepArgs args)
@@ -30,6 +28,16 @@ namespace BelveNex.Plugins.Core.Activities.Wait
 
             builder.AppendFormat(R.DescribeWaitPixel_f, b.Comparison.GetLabel().ToLower());
             DescribePixels(builder, b);
+        }
+
+        /// <summary>
+        /// Declares PixelError's codes with their messages; shared with the if-pixel activity.
+        /// </summary>
+        internal static void DeclarePixelErrors(IList<BelveNexException> exceptions)
+        {
+            exceptions.Add(new ActivityException(PixelError.ConversionError, R.ErrorPixelConversion));
+            exceptions.Add(new ActivityException(PixelError.CannotGetCoord, R.ErrorCannotGetCoord));
+            exceptions.Add(new ActivityException(PixelError.CannotGetPixel, R.ErrorCannotGetPixel));
         }
 
         /// <summary>
