@@ -75,7 +75,8 @@ namespace BelveNex.Plugins.Hosting
             var attribute = result.Activity.Attribute;
             var binder = (GenericBinder)Activator.CreateInstance(attribute.BinderType ?? typeof(GenericBinder));
             var context = new StepContext(TaskGuid, action.Info.CryptPassphrase);
-            binder.Load(new AmlParam(element, attribute.UseCDATA ? attribute.DefaultAttribute : null), context);
+            string cdataKey = attribute.UseCDATA ? attribute.DefaultAttribute : null;
+            binder.Load(new AmlParam(element, cdataKey), context);
             result.Binder = binder;
 
             var args = new DescribeStepArgs { Binder = binder };
@@ -83,8 +84,7 @@ namespace BelveNex.Plugins.Hosting
             result.Summary = args.Builder.ToString();
             result.Runtime = ReadRuntime(binder);
 
-            var saved = new AmlParam(new XElement(action.Tag.ToUpperInvariant(), new XAttribute("ACTIVITY", result.Activity.Id)),
-                attribute.UseCDATA ? attribute.DefaultAttribute : null);
+            var saved = new AmlParam(new XElement(action.Tag.ToUpperInvariant(), new XAttribute("ACTIVITY", result.Activity.Id)), cdataKey);
             binder.Save(saved, context);
             result.Saved = saved.ToString();
         }
@@ -208,9 +208,8 @@ namespace BelveNex.Plugins.Hosting
 
         public string Label => IsExternal ? Type.Name : ResourceText.Get(Metadata?.ResourceClass, Metadata?.LabelResource);
 
-        public string Category => IsExternal
-            ? ResourceText.Get(Reference.ResourceClass, Reference.CategoryResource)
-            : ResourceText.Get(Metadata?.ResourceClass, Metadata?.CategoryResource);
+        /// <summary>The category an external reference gives the other plug-in's activity.</summary>
+        public string Category => ResourceText.Get(Reference?.ResourceClass, Reference?.CategoryResource);
 
         internal List<string> LegacyTags { get; } = new List<string>();
         internal List<string> Selectors { get; } = new List<string>();
