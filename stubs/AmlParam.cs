@@ -21,14 +21,17 @@ namespace BelveNex.Plugins
 
         public XElement Element { get; }
 
-        private XAttribute Find(string key) =>
-            Element.Attributes().FirstOrDefault(a => string.Equals(a.Name.LocalName, key, StringComparison.OrdinalIgnoreCase));
+        /// <summary>The element's attribute of that name, whatever its case.</summary>
+        internal static XAttribute Find(XElement element, string key) =>
+            element.Attributes().FirstOrDefault(a => string.Equals(a.Name.LocalName, key, StringComparison.OrdinalIgnoreCase));
 
-        private bool IsCData(string key) => string.Equals(key, cdataKey, StringComparison.OrdinalIgnoreCase);
+        private XAttribute Find(string key) => Find(Element, key);
+
+        private bool IsCData(string key) => cdataKey != null && string.Equals(key, cdataKey, StringComparison.OrdinalIgnoreCase);
 
         private List<XText> Texts() => Element.Nodes().OfType<XText>().ToList();
 
-        public bool Has(string key) => Find(key) != null || (cdataKey != null && IsCData(key) && Texts().Count > 0);
+        public bool Has(string key) => GetString(key) != null;
 
         public string GetString(string key) => GetString(key, null);
 
@@ -36,7 +39,7 @@ namespace BelveNex.Plugins
         {
             var attribute = Find(key);
             if (attribute != null) return attribute.Value;
-            if (cdataKey != null && IsCData(key) && Texts().Count > 0) return string.Concat(Texts().Select(t => t.Value));
+            if (IsCData(key) && Texts().Count > 0) return string.Concat(Texts().Select(t => t.Value));
             return defaultValue;
         }
 
@@ -77,7 +80,7 @@ namespace BelveNex.Plugins
         public void Set(string key, string value)
         {
             var attribute = Find(key);
-            if (cdataKey != null && IsCData(key))
+            if (IsCData(key))
             {
                 attribute?.Remove();
                 Texts().ForEach(t => t.Remove());
@@ -116,7 +119,7 @@ namespace BelveNex.Plugins
                     var item = new T();
                     foreach (var property in properties)
                     {
-                        var attribute = e.Attributes().FirstOrDefault(a => string.Equals(a.Name.LocalName, property.Name, StringComparison.OrdinalIgnoreCase));
+                        var attribute = Find(e, property.Name);
                         if (attribute != null) property.SetValue(item, Convert.ChangeType(attribute.Value, property.PropertyType, CultureInfo.InvariantCulture));
                     }
                     return item;

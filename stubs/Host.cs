@@ -60,8 +60,8 @@ namespace BelveNex.Plugins.Hosting
             var element = XElement.Parse(upgraded);
             foreach (var map in action.Type.GetCustomAttributes<ParameterMapAttribute>())
             {
-                var from = Attribute(element, map.From);
-                if (from != null && Attribute(element, map.To) == null)
+                var from = AmlParam.Find(element, map.From);
+                if (from != null && AmlParam.Find(element, map.To) == null)
                 {
                     from.Remove();
                     element.Add(new XAttribute(map.To, from.Value));
@@ -92,15 +92,12 @@ namespace BelveNex.Plugins.Hosting
         /// <summary>ACTIVITY, else the old tag's activity, else the one an old selector attribute names, else the action's default.</summary>
         private static LoadedActivity FindActivity(LoadedAction action, XElement element, LoadedActivity legacy)
         {
-            string id = Attribute(element, "ACTIVITY")?.Value;
+            string id = AmlParam.Find(element, "ACTIVITY")?.Value;
             if (id != null) return action.Activities.FirstOrDefault(a => string.Equals(a.Id, id, StringComparison.OrdinalIgnoreCase));
             return legacy
-                ?? action.Own.FirstOrDefault(a => a.Selectors.Any(s => string.Equals(Attribute(element, s)?.Value, a.Id, StringComparison.OrdinalIgnoreCase)))
+                ?? action.Own.FirstOrDefault(a => a.Selectors.Any(s => string.Equals(AmlParam.Find(element, s)?.Value, a.Id, StringComparison.OrdinalIgnoreCase)))
                 ?? action.Own.FirstOrDefault(a => a.Type == action.DefaultActivity);
         }
-
-        private static XAttribute Attribute(XElement element, string name) =>
-            element.Attributes().FirstOrDefault(a => string.Equals(a.Name.LocalName, name, StringComparison.OrdinalIgnoreCase));
 
         private static string TagName(string tagLine) => Regex.Match(tagLine, @"^\s*<([\w.-]+)").Groups[1].Value.ToLowerInvariant();
 
