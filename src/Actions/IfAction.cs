@@ -153,16 +153,18 @@ namespace BelveNex.Plugins.Core.Actions
             return incomingAML;
         }
 
-        // Wraps the tag in a temporary root so it parses as XML even when it is a bare start tag.
-        // If parsing fails, node stays null and the tag goes to the base upgrade unchanged.
+        // Wraps the tag in a temporary root so it parses as XML; a bare start tag is closed for
+        // parsing and given back bare. If parsing fails, node stays null and the tag goes to the
+        // base upgrade unchanged.
         public override string UpgradeAML3(string strTagline, Version incomingVersion)
         {
           
             XmlDocument xDoc = new XmlDocument();
             XmlElement node = null;
+            bool bareStartTag = !strTagline.TrimEnd().EndsWith("/>") && !strTagline.Contains("</");
             try
             {
-                string xmlStr = string.Format("<UpgradeNode>{0}</UpgradeNode>", strTagline);
+                string xmlStr = string.Format("<UpgradeNode>{0}</UpgradeNode>", bareStartTag ? strTagline.TrimEnd().TrimEnd('>') + "/>" : strTagline);
                 xDoc.LoadXml(xmlStr);
                 node = (XmlElement)xDoc.SelectSingleNode("//UpgradeNode").FirstChild;
             }
@@ -185,7 +187,7 @@ namespace BelveNex.Plugins.Core.Actions
                 }              
                 // The tag is reserialized only when it parsed, so its attribute order and quoting
                 // can differ from the input.
-                strTagline = node.OuterXml;
+                strTagline = bareStartTag ? node.OuterXml.Replace(" />", ">") : node.OuterXml;
                              
             }
             return base.UpgradeAML3(strTagline, incomingVersion);

@@ -68,25 +68,24 @@ namespace BelveNex.Plugins.Core.Actions
             if (strTagline.IndexOf(" activity", StringComparison.OrdinalIgnoreCase) < 0)
             {
                 //get the activity type
-                if (strTagline.IndexOf(" TYPE=\"ARRAY\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"ARRAY\"", "ACTIVITY=\"array\"");
+                if (strTagline.IndexOf(" TYPE=\"ARRAY\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"ARRAY\"", "ACTIVITY=\"array\"", StringComparison.OrdinalIgnoreCase);
                 // Each match below recomputes the result from the original tagline, so if several
                 // TYPE values appear, the last match wins and earlier rewrites are lost. The
-                // search ignores case but the replace does not, so a lower-case TYPE is detected
-                // yet not converted.
-                if (strTagline.IndexOf(" TYPE=\"DATASET\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"DATASET\"", "ACTIVITY=\"dataset\"");
-                if (strTagline.IndexOf(" TYPE=\"FOLDER\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"FOLDER\"", "ACTIVITY=\"folder\"");
+                // search and the replace both ignore case.
+                if (strTagline.IndexOf(" TYPE=\"DATASET\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"DATASET\"", "ACTIVITY=\"dataset\"", StringComparison.OrdinalIgnoreCase);
+                if (strTagline.IndexOf(" TYPE=\"FOLDER\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"FOLDER\"", "ACTIVITY=\"folder\"", StringComparison.OrdinalIgnoreCase);
                 // Old quoted LIST ITEMS markup maps to the same listcontrol activity as
                 // LISTCONTROL.
-                if (strTagline.IndexOf(" TYPE=\"&quot;LIST&quot;ITEMS\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"&quot;LIST&quot;ITEMS\"", "ACTIVITY=\"listcontrol\"");
-                if (strTagline.IndexOf(" TYPE=\"EXPRESSION\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"EXPRESSION\"", "ACTIVITY=\"expression\"");
+                if (strTagline.IndexOf(" TYPE=\"&quot;LIST&quot;ITEMS\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"&quot;LIST&quot;ITEMS\"", "ACTIVITY=\"listcontrol\"", StringComparison.OrdinalIgnoreCase);
+                if (strTagline.IndexOf(" TYPE=\"EXPRESSION\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"EXPRESSION\"", "ACTIVITY=\"expression\"", StringComparison.OrdinalIgnoreCase);
                 // The leading space and closing quote in the search keep this from matching
                 // LISTCONTROL.
-                if (strTagline.IndexOf(" TYPE=\"LIST\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"LIST\"", "ACTIVITY=\"list\"");
-                if (strTagline.IndexOf(" TYPE=\"LISTCONTROL\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"LISTCONTROL\"", "ACTIVITY=\"listcontrol\"");
-                if (strTagline.IndexOf(" TYPE=\"TREECONTROL\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"TREECONTROL\"", "ACTIVITY=\"treecontrol\"");
-                if (strTagline.IndexOf(" TYPE=\"FILECONTENTS\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"FILECONTENTS\"", "ACTIVITY=\"filecontents\"");
-                if (strTagline.IndexOf(" TYPE=\"PROCESSES\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"PROCESSES\"", "ACTIVITY=\"processes\"");
-                if (strTagline.IndexOf(" TYPE=\"WINDOWS\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"WINDOWS\"", "ACTIVITY=\"windows\"");
+                if (strTagline.IndexOf(" TYPE=\"LIST\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"LIST\"", "ACTIVITY=\"list\"", StringComparison.OrdinalIgnoreCase);
+                if (strTagline.IndexOf(" TYPE=\"LISTCONTROL\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"LISTCONTROL\"", "ACTIVITY=\"listcontrol\"", StringComparison.OrdinalIgnoreCase);
+                if (strTagline.IndexOf(" TYPE=\"TREECONTROL\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"TREECONTROL\"", "ACTIVITY=\"treecontrol\"", StringComparison.OrdinalIgnoreCase);
+                if (strTagline.IndexOf(" TYPE=\"FILECONTENTS\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"FILECONTENTS\"", "ACTIVITY=\"filecontents\"", StringComparison.OrdinalIgnoreCase);
+                if (strTagline.IndexOf(" TYPE=\"PROCESSES\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"PROCESSES\"", "ACTIVITY=\"processes\"", StringComparison.OrdinalIgnoreCase);
+                if (strTagline.IndexOf(" TYPE=\"WINDOWS\"", StringComparison.OrdinalIgnoreCase) >= 0) upgradeString = strTagline.Replace("TYPE=\"WINDOWS\"", "ACTIVITY=\"windows\"", StringComparison.OrdinalIgnoreCase);
               
             }
 
@@ -119,15 +118,16 @@ namespace BelveNex.Plugins.Core.Actions
             return incomingAML;
         }
 
-        // Parses the tag inside a temporary root. If parsing fails, the original string goes to
-        // the base upgrade unchanged.
+        // Parses the tag inside a temporary root; a bare start tag is closed for parsing and given
+        // back bare. If parsing fails, the original string goes to the base upgrade unchanged.
         public override string UpgradeAML3(string strTagline, Version incomingVersion)
         {
             XmlDocument xDoc = new XmlDocument();
             XmlElement node = null;
+            bool bareStartTag = !strTagline.TrimEnd().EndsWith("/>") && !strTagline.Contains("</");
             try
             {
-                string xmlStr = string.Format("<UpgradeNode>{0}</UpgradeNode>", strTagline);
+                string xmlStr = string.Format("<UpgradeNode>{0}</UpgradeNode>", bareStartTag ? strTagline.TrimEnd().TrimEnd('>') + "/>" : strTagline);
                 xDoc.LoadXml(xmlStr);
                 node = (XmlElement)xDoc.SelectSingleNode("//UpgradeNode").FirstChild;
             }
@@ -157,7 +157,7 @@ namespace BelveNex.Plugins.Core.Actions
                         }
                     }
                 }                              
-                strTagline = node.OuterXml;
+                strTagline = bareStartTag ? node.OuterXml.Replace(" />", ">") : node.OuterXml;
 
             }
 

@@ -113,24 +113,24 @@ namespace BelveNex.Plugins.Core.Actions
             {
                 // The old ACTION value becomes MODE on a file wait. For example, <AMWAITFORFILE
                 // ACTION="changed" becomes <AMWAIT ACTIVITY="file" MODE="changed".
-                if (strTagline.Contains("ACTION=\"not_exist\"")) { xml = strTagline.Replace("<AMWAITFORFILE ACTION=\"not_exist\"", "<AMWAIT ACTIVITY=\"file\" MODE=\"not_exist\""); }
-                else if (strTagline.Contains("ACTION=\"changed\"")) { xml = strTagline.Replace("<AMWAITFORFILE ACTION=\"changed\"", "<AMWAIT ACTIVITY=\"file\" MODE=\"changed\""); }
+                if (strTagline.Contains("ACTION=\"not_exist\"")) { xml = strTagline.Replace(" ACTION=\"not_exist\"", " MODE=\"not_exist\"").Replace("<AMWAITFORFILE", "<AMWAIT ACTIVITY=\"file\""); }
+                else if (strTagline.Contains("ACTION=\"changed\"")) { xml = strTagline.Replace(" ACTION=\"changed\"", " MODE=\"changed\"").Replace("<AMWAITFORFILE", "<AMWAIT ACTIVITY=\"file\""); }
                 else xml = strTagline.Replace("<AMWAITFORFILE", "<AMWAIT ACTIVITY=\"file\"");
             }
             if (strTagline.Contains("AMWAITFORPROCESS"))
             {
                 // The old ACTION value "end" becomes PROCESSACTION="end". Any other process wait
                 // gets only ACTIVITY="process".
-                if (strTagline.Contains("ACTION=\"end\"")) { xml = strTagline.Replace("<AMWAITFORPROCESS ACTION=\"end\"", "<AMWAIT ACTIVITY=\"process\" PROCESSACTION=\"end\""); }
+                if (strTagline.Contains("ACTION=\"end\"")) { xml = strTagline.Replace(" ACTION=\"end\"", " PROCESSACTION=\"end\"").Replace("<AMWAITFORPROCESS", "<AMWAIT ACTIVITY=\"process\""); }
                 else xml = strTagline.Replace("<AMWAITFORPROCESS", "<AMWAIT ACTIVITY=\"process\"");
             }
             if (strTagline.Contains("AMWAITFORWINDOW"))
             {
                 // close, focus and background are mapped to WINDOWACTION. Any other window wait is
                 // converted without it.
-                if (strTagline.Contains("ACTION=\"close\"")) { xml = strTagline.Replace("<AMWAITFORWINDOW ACTION=\"close\"", "<AMWAIT ACTIVITY=\"window\" WINDOWACTION=\"close\""); }
-                else if (strTagline.Contains("ACTION=\"focus\"")) { xml = strTagline.Replace("<AMWAITFORWINDOW ACTION=\"focus\"", "<AMWAIT ACTIVITY=\"window\" WINDOWACTION=\"focus\""); }
-                else if (strTagline.Contains("ACTION=\"background\"")) { xml = strTagline.Replace("<AMWAITFORWINDOW ACTION=\"background\"", "<AMWAIT ACTIVITY=\"window\" WINDOWACTION=\"background\""); }
+                if (strTagline.Contains("ACTION=\"close\"")) { xml = strTagline.Replace(" ACTION=\"close\"", " WINDOWACTION=\"close\"").Replace("<AMWAITFORWINDOW", "<AMWAIT ACTIVITY=\"window\""); }
+                else if (strTagline.Contains("ACTION=\"focus\"")) { xml = strTagline.Replace(" ACTION=\"focus\"", " WINDOWACTION=\"focus\"").Replace("<AMWAITFORWINDOW", "<AMWAIT ACTIVITY=\"window\""); }
+                else if (strTagline.Contains("ACTION=\"background\"")) { xml = strTagline.Replace(" ACTION=\"background\"", " WINDOWACTION=\"background\"").Replace("<AMWAITFORWINDOW", "<AMWAIT ACTIVITY=\"window\""); }
                 else xml = strTagline.Replace("<AMWAITFORWINDOW", "<AMWAIT ACTIVITY=\"window\"");
             }
 

@@ -187,11 +187,12 @@ namespace BelveNex.Plugins.Core.Binders
             p.Set(PAction, this.Comparison, false);
 
             // Each comma inside a value is doubled before joining, so "a,b" is written as "a,,b".
-            p.Set(PX, string.Join(",", this.Pixels.Select(pb => pb.X.Replace(",", ",,"))), true);
-            p.Set(PY, string.Join(",", this.Pixels.Select(pb => pb.Y.Replace(",", ",,"))), true);
+            // A missing X, Y or colour is written as an empty entry.
+            p.Set(PX, string.Join(",", this.Pixels.Select(pb => pb.X?.Replace(",", ",,"))), true);
+            p.Set(PY, string.Join(",", this.Pixels.Select(pb => pb.Y?.Replace(",", ",,"))), true);
 
             if (this.Comparison != PixelComparison.Changes)
-                p.Set(PColor, string.Join(",", this.Pixels.Select(pb => pb.Color.Replace(",", ",,"))), true);
+                p.Set(PColor, string.Join(",", this.Pixels.Select(pb => pb.Color?.Replace(",", ",,"))), true);
 
             // This writes true only for ForegroundWindow, and Load maps true to enum value 0, so
             // the two must agree on that ordering.

@@ -55,8 +55,8 @@ namespace BelveNex.Plugins.Core.Tests
 
         [Theory]
         [InlineData(true, "<X><SETTER INDEX=\"2\" VALUE=\"b\" /></X>")]
-        [InlineData(false, "<X><SETTER INDEX=\"9\" VALUE=\"old\" /></X>")]
-        public void Set_array_save_replaces_stored_setters_only_when_it_has_some(bool hasSetters, string expected)
+        [InlineData(false, "<X />")]
+        public void Set_array_save_replaces_stored_setters_even_with_none_left(bool hasSetters, string expected)
         {
             var binder = new SetArrayBinder();
             if (hasSetters) binder.PropertyList.Add(new Setter { Index = "2", Value = "b" });

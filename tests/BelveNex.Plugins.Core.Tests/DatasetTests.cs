@@ -89,9 +89,9 @@ namespace BelveNex.Plugins.Core.Tests
         }
 
         [Theory]
-        [InlineData(null, "<COLUMNSETTER COLUMNNAME=\"old\" VALUE=\"1\" />")]
+        [InlineData(null, "")]
         [InlineData("new", "<COLUMNSETTER COLUMNNAME=\"new\" VALUE=\"2\" />")]
-        public void Insert_row_replaces_stored_setters_only_when_it_has_some(string column, string children)
+        public void Insert_row_replaces_stored_setters_even_with_none_left(string column, string children)
         {
             var element = XElement.Parse("<AMDATASET ACTIVITY=\"insert_row\"><COLUMNSETTER COLUMNNAME=\"old\" VALUE=\"1\" /></AMDATASET>");
             var binder = new InsertRowBinder { DatasetName = "ds" };

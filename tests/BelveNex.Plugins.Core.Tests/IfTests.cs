@@ -93,6 +93,7 @@ namespace BelveNex.Plugins.Core.Tests
         [InlineData("<AMIF ACTIVITY=\"window_exists\" OBJECTPROPERTYSETS=\"Html\" />", "<AMIF ACTIVITY=\"window_exists\" OBJECTPROPERTYSETS=\"Html\" ACCESSIBILITYENGINE=\"active\" />")]
         [InlineData("<AMIF ACTIVITY=\"window_exists\" OBJECTPROPERTYSETS=\"WindowsAccessibility\" ACCESSIBILITYENGINE=\"inactive\" />", "<AMIF ACTIVITY=\"window_exists\" OBJECTPROPERTYSETS=\"WindowsAccessibility\" ACCESSIBILITYENGINE=\"inactive\" />")]
         [InlineData("<AMIF EXPRESSION=\"a < b\" />", "<AMIF EXPRESSION=\"a < b\" />")]
+        [InlineData("<AMIF ACTIVITY=\"window_exists\" OBJECTPROPERTYSETS=\"Html\">", "<AMIF ACTIVITY=\"window_exists\" OBJECTPROPERTYSETS=\"Html\" ACCESSIBILITYENGINE=\"active\">")]
         public void UpgradeAML3_sets_the_accessibility_engine(string tag, string upgraded)
         {
             Assert.Equal(upgraded, new IfAction().UpgradeAML3(tag, new Version(0, 0)));

@@ -104,10 +104,10 @@ namespace BelveNex.Plugins.Core.Tests
         }
 
         [Fact]
-        public void Loop_upgrade3_leaves_unparsable_tag_unchanged()
+        public void Loop_upgrade3_upgrades_a_bare_start_tag_and_keeps_it_bare()
         {
             const string tag = "<AMLOOP ACTIVITY=\"listcontrol\" OBJECTPROPERTIES=\"WindowsAccessibility\">";
-            Assert.Equal(tag, new LoopAction().UpgradeAML3(tag, new Version(0, 0)));
+            Assert.Equal(tag.Replace(">", " ACCESSIBILITYENGINE=\"active\">"), new LoopAction().UpgradeAML3(tag, new Version(0, 0)));
         }
 
         [Fact]

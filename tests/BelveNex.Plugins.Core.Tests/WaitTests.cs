@@ -47,6 +47,8 @@ namespace BelveNex.Plugins.Core.Tests
         [InlineData("WAITMODE=\"any\" XPOS=\"3\" YPOS=\"4\" COLOR=\"zz\"",
             "Wait until the pixel colour changes: (3, 4), relative to the foreground window",
             "[{X=3, Y=4, Color=0}]", "WAITMODE=\"any\" XPOS=\"3\" YPOS=\"4\" RELATIVE=\"YES\"")]
+        [InlineData("XPOS=\"1,2\" YPOS=\"3\" COLOR=\"5\"", "Wait until the pixel colour matches: (1, 3) #000005 (2, ) , relative to the foreground window",
+            "! ActivityException PixelError.ConversionError (20180): The coordinate '' is not a valid whole number.", "XPOS=\"1,2\" YPOS=\"3,\" COLOR=\"5,\" RELATIVE=\"YES\"")]
         public void Wait_pixel_step_describes_pixels_and_origin_and_saves_them(string attributes, string summary, string pixels, string saved)
         {
             var step = TestHost.Run($"<AMWAIT ACTIVITY=\"pixel\" {attributes} />");

@@ -30,7 +30,7 @@ namespace BelveNex.Plugins.Core.Activities.Array
             ReDimArrayBinder binder = (ReDimArrayBinder)args.Binder;
             // The description shows both the array name and the requested new size. The resource
             // text decides where each value appears.
-            builder.AppendFormat(string.Format(VariableRes.R.ActivitySDRedimArrayActivity, binder.ArrayName, binder.NewSize));
+            builder.Append(string.Format(VariableRes.R.ActivitySDRedimArrayActivity, binder.ArrayName, binder.NewSize));
         }
 
         #endregion ActivityInfo Members

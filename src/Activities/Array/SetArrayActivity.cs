@@ -29,7 +29,7 @@ namespace BelveNex.Plugins.Core.Activities.Array
             SetArrayBinder binder = (SetArrayBinder)args.Binder;
             // Only the array name goes into the description, because setting an array has no size
             // or type options to report.
-            builder.AppendFormat(string.Format(VariableRes.R.ActivitySetArrayActivity, binder.ArrayName));
+            builder.Append(string.Format(VariableRes.R.ActivitySetArrayActivity, binder.ArrayName));
         }
 
         #endregion ActivityInfo Members

@@ -8,7 +8,7 @@ namespace BelveNex.Plugins.Core.Activities.Variable
     /// <summary>
     /// The legacy action tag maps older saved steps to this return activity.
     /// </summary>
-    [ActivityMetadata(LabelResource = nameof(R.ActivityLabelVariableReturn), TitleResource = nameof(R.ActivityTitleVariableReturn), KeywordsResource = nameof(R.KeywordsVariableReturn), CategoryResource = "CategoryName", HelpId = 1006004, ResourceClass = typeof(R))]
+    [ActivityMetadata(LabelResource = nameof(R.ActivityLabelVariableReturn), TitleResource = nameof(R.ActivityTitleVariableReturn), KeywordsResource = nameof(R.KeywordsVariableReturn), CategoryResource = "CategoryVariable", HelpId = 1006004, ResourceClass = typeof(R))]
     [LegacyActivity(ActionTag = "amreturn")]
     [ActivityAttribute(Id = "return", BelongsTo = typeof(VariableAction), BinderType = typeof(ReturnBinder))]
     public class ReturnActivity : ActivityInfo

@@ -82,11 +82,11 @@ namespace BelveNex.Plugins.Core.Binders.Array
             base.Save(p, context);
             p.Set(PArrayName, ArrayName);
 
-            // An empty setter list leaves the objects already stored on the step unchanged, as in
-            // InsertRowBinder.
+            // The stored objects are always removed, so an emptied setter list does not bring the
+            // old setters back, as in InsertRowBinder.
+            p.RemoveObjects();
             if (PropertyList.Count > 0)
             {
-                p.RemoveObjects();
                 p.AddObjects(PropertyList);
             }
 

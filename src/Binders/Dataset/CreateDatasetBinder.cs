@@ -148,11 +148,11 @@ namespace BelveNex.Plugins.Core.Binders.Dataset
                     case "tabulation":
                         ColumnDelimiterType = DelimiterType.Tabulation;
                         break;
-                    // This branch is reached only with an empty CUSTOMDELIMITER, so the custom
-                    // text is taken from the DELIMITER value itself. That text would be "custom".
+                    // This branch is reached only with an empty CUSTOMDELIMITER, which stays the
+                    // custom text.
                     case "custom":
                         ColumnDelimiterType = DelimiterType.CustomDelimiter;
-                        CustomDelimiter = p.GetString(PListDelimiter);
+                        CustomDelimiter = p.GetString(PCustomDelimiter);
                         break;
                     case PDefaultDelimiter:
                       // An unknown or missing DELIMITER value falls back to a comma.

@@ -135,11 +135,11 @@ namespace BelveNex.Plugins.Core.Binders.Dataset
                 p.Set(PStartIndex, StartIndex);
             }
 
-            // The stored objects are replaced only when the list has entries. An empty list leaves
-            // the objects already saved in the step unchanged.
+            // The stored objects are always removed, so an emptied list does not bring the old
+            // setters back.
+            p.RemoveObjects();
             if (PropertyList.Count > 0)
             {
-                p.RemoveObjects();
                 p.AddObjects(PropertyList);
             }
         }

@@ -74,11 +74,10 @@ namespace BelveNex.Plugins.Core.Binders.If
                     ExpressionSyntax = IfExpressionSyntax.Complex;
                 else
                     ExpressionSyntax = IfExpressionSyntax.Simple;
-                // Fields are reset before parsing so values from an earlier load do not survive;
-                // SimpleRHS is not among them.
+                // Fields are reset before parsing so values from an earlier load do not survive.
                 SimpleLHS = null;
                 SimpleCondition = IfCondition.IsEqualTo;
-                SimpleLHS = null;
+                SimpleRHS = null;
                 ComplexExpression = null;
                 if (!string.IsNullOrEmpty(RawExpression))
                 {

@@ -207,6 +207,7 @@ namespace BelveNex.Plugins.Core.Binders.Variable
 
         public override void Save(AmlParam p , IContext context)
         {
+            base.Save(p, context);
             p.Set(PArrayName, this.ArrayName);
              if (this.Dimension == Dimension.One)
             {

@@ -162,8 +162,8 @@ namespace BelveNex.Plugins.Core.Binders.Wait
             ExpressionValueTime = DateTime.Now;
             ExpressionValueDate = DateTime.Today;
             WaitUntilDayOfWeek =  (DelayUntilDayOfWeek)DateTime.Today.DayOfWeek;
-            // This read replaces the today-based default set on the line above it.
-            WaitUntilDayOfWeek = p.GetEnum<DelayUntilDayOfWeek>(PDayOfWeek, false);
+            // A missing day of week keeps the today-based default set on the line above it.
+            WaitUntilDayOfWeek = p.GetEnum<DelayUntilDayOfWeek>(PDayOfWeek, WaitUntilDayOfWeek);
 
             this.WaitUntilDay = p.GetEnum<DelayDate>(PDay, false);
             var time = p.GetString(PWaitUntil);
